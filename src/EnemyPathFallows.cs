@@ -9,9 +9,7 @@ public class EnemyPathFallows : MonoBehaviour
 
     void Update()
     {
-        // Only the x coordinate is compared, so a waypoint counts as reached once x matches
-        // exactly, even if y or z still differ.
-        if (transform.position.x != target[current].position.x)
+        if (transform.position != target[current].position)
         {
             Vector3 pos = Vector3.MoveTowards(transform.position, target[current].position, speed * Time.deltaTime);
             GetComponent<Rigidbody>().MovePosition(pos);

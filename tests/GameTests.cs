@@ -13,11 +13,12 @@ public class GameTests
 	public void EnemyPatrolsItsWaypoints()
 	{
 		Program.Level("Level1");
+		GameObject.Find("waypoint2").transform.position = new(15, 0, 4);
 		Time.deltaTime = 0.4f;
-		foreach (float x in new[] { 4f, 8, 12, 15, 15, 11 })
+		foreach ((float x, float z) in new[] { (4f, 0f), (8, 0), (12, 0), (15, 0), (15, 0), (15, 4) })
 		{
 			GameObject.Find("enemy").SendMessage("Update");
-			Near(x, 0, 0, "enemy");
+			Near(x, 0, z, "enemy");
 		}
 	}
 
