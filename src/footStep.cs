@@ -32,7 +32,7 @@ public class footStep : MonoBehaviour
 			// Steps within 0.25 s of the last one are dropped.
 			if (Time.time > lastFootstepTime + 0.25f && activated && touching)
 			{
-				AudioClip clip = soundManager.getSound(LayerMask.LayerToName(currentSurface.layer).ToString(), transform.position, col.gameObject);
+				AudioClip clip = soundManager.getSound(LayerMask.LayerToName(currentSurface.layer), transform.position, col.gameObject);
 				if (clip)
 				{
 					playSound(clip);
