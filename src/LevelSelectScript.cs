@@ -6,7 +6,6 @@ public class LevelSelectScript : MonoBehaviour
 	public float Offset;
 
 	private Cookies cookies;
-	private Vector3 tempPos;
 	// Use this for initialization
 	void Start () 
 	{
@@ -52,18 +51,18 @@ public class LevelSelectScript : MonoBehaviour
 	{
 		for (int i = 1; i <= Buttons.Length; i++)
 		{
-			GameObject temp = GameObject.Find("Lvl" + i);
-			GameObject temp1 = GameObject.Find("Locked" + i);
+			GameObject button = GameObject.Find("Lvl" + i);
+			GameObject lockOverlay = GameObject.Find("Locked" + i);
 			
 			// Levels up to levelWin stay open, and their lock overlay is pushed 6 depth units back
 			// behind the button.
 			if(i <= ButtonsManager.levelWin)
 			{
-				NGUITools.AdjustDepth(temp1, -6);
+				NGUITools.AdjustDepth(lockOverlay, -6);
 			}
 			else
 			{
-				temp.GetComponent<BoxCollider>().enabled = false;
+				button.GetComponent<BoxCollider>().enabled = false;
 			}
 		}
 	}
