@@ -31,8 +31,8 @@ public class NextSceneTrigger : MonoBehaviour
 	{
 		if(other.tag == "Player")
 		{
-			GameObject temp = Instantiate(Resources.Load("Loading(1)")) as GameObject;
-			temp.transform.parent = GameObject.Find("hudAndMenus").transform;
+			GameObject loading = Instantiate(Resources.Load("Loading(1)")) as GameObject;
+			loading.transform.parent = GameObject.Find("hudAndMenus").transform;
 			AdmobAd.Instance().ShowInterstitialAd();
 			AdmobAd.Instance().LoadInterstitialAd(true);
 			

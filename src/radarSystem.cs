@@ -37,11 +37,11 @@ public class radarSystem : MonoBehaviour {
             if (Vector3.Distance(objects[i].transform.position, radarCenter.transform.position) > radius)
             {
                 Vector3 wantedPosition = objects[i].transform.position - radarCenter.transform.position;
-                Vector3 wantedPosition2 = wantedPosition / wantedPosition.magnitude;
+                Vector3 direction = wantedPosition / wantedPosition.magnitude;
 
                 // Clamps to the radar edge, e.g. radius 10 and an object 30 units east gives a
                 // marker 10 units east, 4 up.
-                outsideMarks[i].transform.position = radarCenter.transform.position + radius * wantedPosition2 + Vector3.up * 4;
+                outsideMarks[i].transform.position = radarCenter.transform.position + radius * direction + Vector3.up * 4;
             }
             else
             {
